@@ -187,8 +187,9 @@ namespace speechreader
                 lamestrip.UseShellExecute = false;
                 lamestrip.CreateNoWindow = true;
                 lamestrip.WindowStyle = ProcessWindowStyle.Hidden;
-			    // Quotes keep paths with spaces as single arguments.
-			    lamestrip.FileName = "\"" + sLameFile + "\"";
+			    // FileName is passed bare, since the framework quotes it itself; quotes keep the
+			    // paths in the arguments with spaces as single arguments.
+			    lamestrip.FileName = sLameFile;
                 lamestrip.Arguments = "-h " + "\""+sFileName_wav+"\""+" "+"\""+sFileName_mp3+"\"";
     
 			    Process _Process = Process.Start( lamestrip);
@@ -230,9 +231,9 @@ namespace speechreader
                 // 合成语音并生成到Wav文件中
                 mf.synth.SetOutputToWaveFile(sfDialog.FileName);
                 mf.synth.Speak(textBox1.Text);
-                // Releases the wave file before the encoder opens it; after this mf.synth plays
-                // nothing until its output is set again.
-                mf.synth.SetOutputToNull();
+                // Releases the wave file before the encoder opens it, and speech goes to the
+                // default audio device again.
+                mf.synth.SetOutputToDefaultAudioDevice();
                 if (MessageBox.Show("wav文件保存完成，是否转换为同名的mp3文件?", "询问", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // Replaces the last extension: C:\a\b.wav becomes C:\a\b.mp3.
