@@ -78,9 +78,10 @@ namespace speechreader
                 mnuNew.Name = "ww";
                 ToolStripMenuItem mnuText = new ToolStripMenuItem(strHistoryFile);//在菜单项下边再次添加菜单项
                 mnuText.Name = "ww";
+                mnuText.Tag = HistoryByte;
                 mnuNew.DropDownItems.Add(mnuText);
-                // The handler opens strHistoryFile and HistoryByte, not the item's text, so it
-                // follows whatever file was last opened.
+                // The handler opens the file the item names at the position in its Tag, both as
+                // saved at the last close.
                 mnuText.Click += new EventHandler(mnuItem_Click);
                 this.menuStrip1.Items.Add(mnuNew);
             }
@@ -155,9 +156,9 @@ namespace speechreader
                     strText = new string[rows];
                     strText = new string[rows];//数组用于朗读用       
                    
-                    // CR and LF both end a row. The first one ends the row and sets flag, and the
-                    // next CR or LF is skipped. So "ab\r\ncd" gives rows "ab" and "cd", and "\n\n"
-                    // also gives only one break. flag is kept across the rows of one page.
+                    // CR and LF both end a row. A CR that ends a row sets flag, and only an LF
+                    // straight after it is skipped. So "ab\r\ncd" and "ab\ncd" give rows "ab" and
+                    // "cd", and "\n\n" gives an empty row. flag is kept across the rows of one page.
                     int flag = 0;//用于跳过\玲性，                    
                     for (int i = 0; i < rows; i++)
                     {
@@ -190,16 +191,13 @@ namespace speechreader
                             byte[] twobytes = new byte[2];
                             if (fileoftbyte == 13 ||  fileoftbyte == 10)//13=回车，10=玲性
                             {
-                                if (flag == 0)//当flag==0时跳过回车，否则跳过玲性
-                                {
-                                    flag = 1;
-                                }
-                                else
+                                if (flag == 1 && fileoftbyte == 10)//跳过回车后的玲性
                                 {
                                     flag = 0;
                                     continue;
 
                                 }
+                                flag = (fileoftbyte == 13) ? 1 : 0;
 
                                 //显示文本                    
                                 point = new PointF(LeftBj,
@@ -212,6 +210,7 @@ namespace speechreader
 
                                 goto gotoend;
                             }
+                            flag = 0;
                             //判断是否得取双字节
                             if (fileoftbyte < 127)
                             {
@@ -312,6 +311,8 @@ namespace speechreader
                 if (pagecount == 0)
                 {
                     afile.Seek(0, SeekOrigin.Begin);
+                    HistoryByte = 0;
+                    eof = false;
                     pagecount = -1;
                     npage = 0;
                     al.Clear();
@@ -510,6 +511,8 @@ namespace speechreader
                 if (pagecount == 0)
                 {
                     afile.Seek(0, SeekOrigin.Begin);
+                    HistoryByte = 0;
+                    eof = false;
                     pagecount = -1;
                     npage = 0;
                     al.Clear();
@@ -608,6 +611,10 @@ namespace speechreader
         //当上次阅读的记录被单击
         void mnuItem_Click(object sender, EventArgs e)
         {
+            ToolStripMenuItem mnuText = (ToolStripMenuItem)sender;
+            strHistoryFile = mnuText.Text;
+            HistoryByte = (int)mnuText.Tag;
+            FileName = strHistoryFile;
             if (afile != null)
             {
                 afile.Close();
@@ -621,6 +628,7 @@ namespace speechreader
             // Starting npage at the saved offset keeps the progress bar and later page offsets
             // relative to the start of the file.
             npage = HistoryByte;
+            pagecount = -1;
             paintok = 1;
             PaintEventArgs Graphics1 = new PaintEventArgs
             (g, new Rectangle(100, 0, this.Width, this.Height));
