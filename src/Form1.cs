@@ -251,6 +251,16 @@ namespace speechreader
 
                     gotoend: ;
                     }
+                    // A CR that ended the page's last row takes its LF along, so that the next
+                    // page does not start with an empty row.
+                    if (flag == 1)
+                    {
+                        if (afile.ReadByte() == 10)
+                        {
+                            npage++;
+                        }
+                        afile.Seek(npage, SeekOrigin.Begin);
+                    }
                     toolStripProgressBar1.Minimum = 0;//文件的开始;
                     // Progress is measured in bytes, since npage counts bytes read.
                     toolStripProgressBar1.Maximum = FileLengthByte;//文件的长度

@@ -67,5 +67,33 @@ namespace speechreader.Tests
             Assert.Equal(page1, mf.strText);
             Assert.Equal(0, mf.HistoryByte);
         }
+
+        [Fact]
+        public void CloseKeepsThePageThatResumeOpensAfterOtherFiles()
+        {
+            Form1 mf = Start();
+            string book = WriteText("book.txt", string.Join("\r\n", Lines(0, 300)));
+            mf.readmark(0, book);
+            int rows = mf.strText.Length;
+            Click(mf, "下翻页ToolStripMenuItem");
+            mf.Close();
+            // The program ends with its window, which releases the file it read.
+            Field<FileStream>(mf, "afile").Close();
+
+            Form1 next = new Form1();
+            next.Show();
+            Pump();
+            next.readmark(0, WriteText("other.txt", string.Join("\r\n", Lines(1000, 300))));
+            Click(next, "下翻页ToolStripMenuItem");
+            Click(next, "下翻页ToolStripMenuItem");
+            ToolStripMenuItem resume = (ToolStripMenuItem)Field<MenuStrip>(next, "menuStrip1").Items.Find("ww", false)[0];
+            Assert.Equal("继续阅读", resume.Text);
+            Assert.Equal(book, resume.DropDownItems[0].Text);
+            resume.DropDownItems[0].PerformClick();
+            Pump();
+            Assert.Equal(Lines(rows, rows), next.strText);
+            Click(next, "下翻页ToolStripMenuItem");
+            Assert.Equal(Lines(2 * rows, rows), next.strText);
+        }
     }
 }
