@@ -661,6 +661,8 @@ namespace speechreader
             afile = new FileStream(strfile, FileMode.Open);
 
             FileName = strfile;
+            strHistoryFile = strfile;
+            HistoryByte = seek;
             FileLengthByte = (int)afile.Length;
             al.Clear();
             afile.Seek(seek, SeekOrigin.Begin);
@@ -670,6 +672,7 @@ namespace speechreader
             // Starting npage at the bookmark offset keeps the progress bar and later page offsets
             // relative to the start of the file.
             npage = seek;
+            pagecount = -1;
             paintok = 1;
             PaintEventArgs Graphics1 = new PaintEventArgs
             (g, new Rectangle(100, 0, this.Width, this.Height));

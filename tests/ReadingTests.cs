@@ -95,5 +95,44 @@ namespace speechreader.Tests
             Click(next, "下翻页ToolStripMenuItem");
             Assert.Equal(Lines(2 * rows, rows), next.strText);
         }
+
+        [Fact]
+        public void BookmarkOpensItsPageAfterOtherPagesWereTurned()
+        {
+            Form1 mf = Start();
+            Func<string> message = CloseMessageBox();
+            Click(mf, "书签ToolStripMenuItem");
+            SaveMarkForm marks = Application.OpenForms.OfType<SaveMarkForm>().Single();
+            Click(marks, "addbtn");
+            Assert.NotNull(message());
+            Assert.Empty(Field<ListBox>(marks, "marklist").Items);
+            marks.Close();
+
+            // The book is resumed through 继续阅读, and the bookmark still names it.
+            string book = WriteText("book.txt", string.Join("\r\n", Lines(0, 300)));
+            mf.readmark(0, book);
+            int rows = mf.strText.Length;
+            mf.Close();
+            Field<FileStream>(mf, "afile").Close();
+            mf = new Form1();
+            mf.Show();
+            Pump();
+            ((ToolStripMenuItem)Field<MenuStrip>(mf, "menuStrip1").Items.Find("ww", false)[0]).DropDownItems[0].PerformClick();
+            Click(mf, "下翻页ToolStripMenuItem");
+            Click(mf, "下翻页ToolStripMenuItem");
+            Click(mf, "书签ToolStripMenuItem");
+            Click(Application.OpenForms.OfType<SaveMarkForm>().Single(), "addbtn");
+            Application.OpenForms.OfType<SaveMarkForm>().Single().Close();
+            Click(mf, "下翻页ToolStripMenuItem");
+            Click(mf, "下翻页ToolStripMenuItem");
+
+            Click(mf, "书签ToolStripMenuItem");
+            marks = Application.OpenForms.OfType<SaveMarkForm>().Single();
+            Field<ListBox>(marks, "marklist").SelectedIndex = 0;
+            Click(marks, "openbtn");
+            Assert.Equal(Lines(2 * rows, rows), mf.strText);
+            Click(mf, "下翻页ToolStripMenuItem");
+            Assert.Equal(Lines(3 * rows, rows), mf.strText);
+        }
     }
 }
