@@ -381,9 +381,9 @@ namespace speechreader
  
                     // Maps the engine's character offset onto a row by summing row lengths, which
                     // works because startSpeak joins the rows with no separator. For rows "abc"
-                    // and "defg", offsets up to 3 colour row 0 and 4 to 7 colour row 1. Rows
+                    // and "defg", offsets 0 to 2 colour row 0 and 3 to 6 colour row 1. Rows
                     // already coloured stay coloured until the page is redrawn.
-                    if ((index_count) >= e.CharacterPosition)
+                    if ((index_count) > e.CharacterPosition)
                     {
                         SizeF bSize = g.MeasureString("我", font);
                         StringFormat strFormat = new StringFormat();
