@@ -401,14 +401,9 @@ namespace speechreader
             }
             if (Flag == 1 )
             {
-                // Keeps Substring(pos, 10) in range. With 30 characters, offsets from 19 on are
-                // skipped. Text shorter than 11 characters is never drawn.
-                if (e.CharacterPosition >= df.strText.Length - 11)
- 
-                {
-                    return;
-                }
-                df.DrawFormText(df.strText.Substring(e.CharacterPosition, 10));
+                // Draws up to ten characters from the one being read, fewer near the end.
+                df.DrawFormText(df.strText.Substring(e.CharacterPosition,
+                    Math.Min(10, df.strText.Length - e.CharacterPosition)));
             }
         }
 
