@@ -437,8 +437,15 @@ namespace speechreader
             DialogResult dr = frm.ShowDialog(this);
             if (dr == DialogResult.OK)
             {
-                afile = new FileStream(strconfigpath + "\\read.txt", FileMode.Open);
+                if (afile != null)
+                {
+                    afile.Close();
+                }
+                // Read-only and shared for writing, so that the next 确定 can rewrite read.txt
+                // while this page is still shown.
+                afile = new FileStream(strconfigpath + "\\read.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                strHistoryFile = strconfigpath + "\\read.txt";
+               FileName = strHistoryFile;
                HistoryByte = 0;
                 sr = new StreamReader(afile, Encoding.Default);
                 FileLengthByte = (int)afile.Length;
