@@ -134,13 +134,14 @@ namespace speechreader.Tests
             timer.Start();
         }
 
-        // Closes the next message box; the result gives its text once it was shown.
+        // Closes the next dialog of Windows Forms' own, a message box or a file dialog; the result
+        // gives a message box's text once it was shown.
         protected static Func<string> CloseMessageBox()
         {
             string text = null;
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            WhenShown(f => f.GetType().Assembly == typeof(Form).Assembly, f =>
             {
-                text = Field<string>(f, "msgbox_text");
+                text = f.GetType().Name == "MessageBoxForm" ? Field<string>(f, "msgbox_text") : f.Text;
                 f.Close();
             });
             return () => text;
