@@ -725,6 +725,11 @@ namespace speechreader
 
         private void 一拖即读ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Closing the window disposes it, so it is made anew when opened again.
+            if (df.IsDisposed)
+            {
+                df = new DropForm(this);
+            }
             df.Show();
         }
 

@@ -91,6 +91,8 @@ namespace speechreader.Tests
             List<int> positions = new List<int>();
             mf.synth.SpeakProgress += (s, e) => positions.Add(e.CharacterPosition);
             Click(mf, "一拖即读ToolStripMenuItem");
+            Field<DropForm>(mf, "df").Close();
+            Click(mf, "一拖即读ToolStripMenuItem");
             DropForm df = Field<DropForm>(mf, "df");
             DataObject data = new DataObject(DataFormats.Text, "你好");
             Raise(df, "OnDragEnter", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
