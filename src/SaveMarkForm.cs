@@ -84,8 +84,13 @@ namespace speechreader
             }
             foreach (DataRow row in dt.Rows)
             {
-                marklist.Items.Add(row["file"] + "  第" + row["byte"] + "字节");
+                ShowMark(row);
             }
+        }
+
+        private void ShowMark(DataRow row)
+        {
+            marklist.Items.Add(row["file"] + "  第" + row["byte"] + "字节");
         }
 
         private void addbtn_Click(object sender, EventArgs e)
@@ -95,8 +100,7 @@ namespace speechreader
                 MessageBox.Show("没有正在阅读的文件，无法添加书签");
                 return;
             }
-            ds.Tables[0].Rows.Add(mf.FileName, ReadByte);
-            marklist.Items.Add(mf.FileName + "  第" + ReadByte + "字节");
+            ShowMark(ds.Tables[0].Rows.Add(mf.FileName, ReadByte));
             ds.WriteXml(markfile);
         }
 
