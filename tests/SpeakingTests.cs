@@ -93,6 +93,9 @@ namespace speechreader.Tests
             Click(mf, "一拖即读ToolStripMenuItem");
             Field<DropForm>(mf, "df").Close();
             Click(mf, "一拖即读ToolStripMenuItem");
+            // What is drawn before the window is on screen is lost.
+            System.Threading.Thread.Sleep(500);
+            Pump();
             DropForm df = Field<DropForm>(mf, "df");
             DataObject data = new DataObject(DataFormats.Text, "你好");
             Raise(df, "OnDragEnter", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
