@@ -120,7 +120,6 @@ namespace System.Speech.Synthesis
                     if (queue.Count == 0)
                     {
                         speakingAsync = false;
-                        cancelled = false;
                         return;
                     }
                     next = queue.Dequeue();
