@@ -51,10 +51,30 @@ namespace speechreader.Tests
         {
             Directory.CreateDirectory(Path.Combine(Profile, "yyjl"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml"), Yyjl("config.xml"), true);
+            return Restart(null);
+        }
+
+        // Ends a run as closing the window does, where the end of the process releases the file
+        // it read, and shows the main form of the next run on the same profile.
+        protected static Form1 Restart(Form1 before)
+        {
+            if (before != null)
+            {
+                before.Close();
+                Field<FileStream>(before, "afile")?.Close();
+            }
             Form1 mf = new Form1();
             mf.Show();
             Pump();
             return mf;
+        }
+
+        // The item under 继续阅读 that names the file saved at the last close.
+        protected static ToolStripMenuItem ResumeItem(Form1 mf)
+        {
+            ToolStripMenuItem resume = (ToolStripMenuItem)Field<MenuStrip>(mf, "menuStrip1").Items.Find("ww", false)[0];
+            Assert.Equal("继续阅读", resume.Text);
+            return (ToolStripMenuItem)resume.DropDownItems[0];
         }
 
         // A text file in the system code page (GBK), as the program reads it.

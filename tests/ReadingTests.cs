@@ -25,9 +25,7 @@ namespace speechreader.Tests
                 Assert.False(program.HasExited);
                 program.Kill();
             }
-            Form1 mf = new Form1();
-            mf.Show();
-            Pump();
+            Form1 mf = Restart(null);
             Assert.Equal(Color.White, mf.formcolor);
             Assert.Equal(Color.Black, mf.FontColor);
             Assert.Equal(Color.Red, mf.speakTextColor);
@@ -76,20 +74,12 @@ namespace speechreader.Tests
             mf.readmark(0, book);
             int rows = mf.strText.Length;
             Click(mf, "下翻页ToolStripMenuItem");
-            mf.Close();
-            // The program ends with its window, which releases the file it read.
-            Field<FileStream>(mf, "afile").Close();
-
-            Form1 next = new Form1();
-            next.Show();
-            Pump();
+            Form1 next = Restart(mf);
             next.readmark(0, WriteText("other.txt", string.Join("\r\n", Lines(1000, 300))));
             Click(next, "下翻页ToolStripMenuItem");
             Click(next, "下翻页ToolStripMenuItem");
-            ToolStripMenuItem resume = (ToolStripMenuItem)Field<MenuStrip>(next, "menuStrip1").Items.Find("ww", false)[0];
-            Assert.Equal("继续阅读", resume.Text);
-            Assert.Equal(book, resume.DropDownItems[0].Text);
-            resume.DropDownItems[0].PerformClick();
+            Assert.Equal(book, ResumeItem(next).Text);
+            ResumeItem(next).PerformClick();
             Pump();
             Assert.Equal(Lines(rows, rows), next.strText);
             Click(next, "下翻页ToolStripMenuItem");
@@ -112,12 +102,8 @@ namespace speechreader.Tests
             string book = WriteText("book.txt", string.Join("\r\n", Lines(0, 300)));
             mf.readmark(0, book);
             int rows = mf.strText.Length;
-            mf.Close();
-            Field<FileStream>(mf, "afile").Close();
-            mf = new Form1();
-            mf.Show();
-            Pump();
-            ((ToolStripMenuItem)Field<MenuStrip>(mf, "menuStrip1").Items.Find("ww", false)[0]).DropDownItems[0].PerformClick();
+            mf = Restart(mf);
+            ResumeItem(mf).PerformClick();
             Click(mf, "下翻页ToolStripMenuItem");
             Click(mf, "下翻页ToolStripMenuItem");
             Click(mf, "书签ToolStripMenuItem");

@@ -28,9 +28,7 @@ namespace speechreader.Tests
             ds.ReadXml(Yyjl("config.xml"));
             Assert.Equal("Navy", ds.Tables[0].Rows[0]["FormColor"]);
             Assert.Equal("", ds.Tables[0].Rows[0]["file_history"].ToString());
-            Form1 next = new Form1();
-            next.Show();
-            Pump();
+            Form1 next = Restart(mf);
             Assert.Equal(Color.Navy, next.formcolor);
             Assert.Equal(Color.Yellow, next.FontColor);
             Assert.Equal(Color.Lime, next.speakTextColor);
