@@ -733,6 +733,13 @@ namespace speechreader
             df.Show();
         }
 
+        //单击托盘图标显示主窗口
+        private void notifyIcon1_Click(object sender, EventArgs e)
+        {
+            this.WindowState = FormWindowState.Maximized;
+            this.Activate();
+        }
+
 
     }
 }

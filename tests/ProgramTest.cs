@@ -65,7 +65,8 @@ namespace speechreader.Tests
             }
             Form1 mf = new Form1();
             mf.Show();
-            Pump();
+            // The window manager maximizes the window a moment later; pages are read at its height.
+            PumpUntil(() => mf.Height >= Screen.PrimaryScreen.WorkingArea.Height);
             return mf;
         }
 

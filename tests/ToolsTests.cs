@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -34,6 +35,19 @@ namespace speechreader.Tests
             Assert.Equal(Color.Lime, next.speakTextColor);
             Assert.Equal(FontFamily.GenericSerif.Name, next.font.Name);
             Assert.Equal(20, next.font.SizeInPoints);
+        }
+
+        [Fact]
+        public void ATrayIconClickShowsTheMinimizedMainWindow()
+        {
+            Form1 mf = Start();
+            mf.WindowState = FormWindowState.Minimized;
+            PumpUntil(() => mf.WindowState == FormWindowState.Minimized);
+            NotifyIcon icon = Field<NotifyIcon>(mf, "notifyIcon1");
+            typeof(NotifyIcon).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+            // Mono reads a maximized window's state as Normal: it is back, at the size of the screen.
+            PumpUntil(() => mf.WindowState != FormWindowState.Minimized);
+            Assert.True(mf.Height >= Screen.PrimaryScreen.WorkingArea.Height);
         }
 
         [Fact]
