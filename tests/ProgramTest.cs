@@ -110,9 +110,9 @@ namespace speechreader.Tests
             Pump();
         }
 
-        protected static void Raise(Control c, string method, EventArgs e)
+        protected static void Raise(object c, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
             Pump();
         }
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -43,8 +42,7 @@ namespace speechreader.Tests
             Form1 mf = Start();
             mf.WindowState = FormWindowState.Minimized;
             PumpUntil(() => mf.WindowState == FormWindowState.Minimized);
-            NotifyIcon icon = Field<NotifyIcon>(mf, "notifyIcon1");
-            typeof(NotifyIcon).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+            Raise(Field<NotifyIcon>(mf, "notifyIcon1"), "OnClick", EventArgs.Empty);
             // Mono reads a maximized window's state as Normal: it is back, at the size of the screen.
             PumpUntil(() => mf.WindowState != FormWindowState.Minimized);
             Assert.True(mf.Height >= Screen.PrimaryScreen.WorkingArea.Height);
