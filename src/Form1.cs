@@ -103,7 +103,7 @@ namespace speechreader
                 {
                     afile.Close();
                 }
-                afile = new FileStream(FileName, FileMode.Open);
+                afile = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 sr = new StreamReader(afile, Encoding.Default);
                 FileLengthByte = (int)afile.Length;
                 npage = 0;
@@ -222,9 +222,14 @@ namespace speechreader
                             else
                             {
                                 twobytes[0] = Convert.ToByte(fileoftbyte);
-                                twobytes[1] = Convert.ToByte(afile.ReadByte());
-                                npage++;
-                                string chartemp = Encoding.Default.GetString(twobytes, 0, twobytes.Length);
+                                // A lead byte that ends the file is decoded alone.
+                                int secondbyte = afile.ReadByte();
+                                if (secondbyte != -1)
+                                {
+                                    twobytes[1] = Convert.ToByte(secondbyte);
+                                    npage++;
+                                }
+                                string chartemp = Encoding.Default.GetString(twobytes, 0, secondbyte == -1 ? 1 : twobytes.Length);
                                 strline = strline + chartemp;
                             }
                             //在写入之前先测试定
@@ -561,7 +566,7 @@ namespace speechreader
                 {
                     afile.Close();
                 }
-                afile = new FileStream(FileName, FileMode.Open);
+                afile = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 sr = new StreamReader(afile, Encoding.Default);
                 FileLengthByte = (int)afile.Length;
                 npage = 0;
@@ -631,7 +636,7 @@ namespace speechreader
             {
                 afile.Close();
             }
-            afile = new FileStream(strHistoryFile, FileMode.Open);
+            afile = new FileStream(strHistoryFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             FileLengthByte = (int)afile.Length;
             al.Clear();
             afile.Seek(HistoryByte, SeekOrigin.Begin);
@@ -660,7 +665,7 @@ namespace speechreader
             {
                 afile.Close();
             }
-            afile = new FileStream(strfile, FileMode.Open);
+            afile = new FileStream(strfile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             FileName = strfile;
             strHistoryFile = strfile;

@@ -64,6 +64,15 @@ namespace speechreader.Tests
             Click(mf, "上翻页ToolStripMenuItem");
             Assert.Equal(page1, mf.strText);
             Assert.Equal(0, mf.HistoryByte);
+
+            // A file that another program has open for reading, ending in a lone lead byte.
+            string cut = Path.Combine(Profile, "cut.txt");
+            File.WriteAllBytes(cut, new byte[] { (byte)'a', (byte)'b', 0xB0 });
+            using (File.OpenRead(cut))
+            {
+                mf.readmark(0, cut);
+            }
+            Assert.StartsWith("ab", mf.strText[0]);
         }
 
         [Fact]
