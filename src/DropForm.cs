@@ -85,6 +85,7 @@ namespace speechreader
             if (strText != "")
             {
                 mf.Flag = 1;
+                mf.synth.SpeakProgress -= new EventHandler<System.Speech.Synthesis.SpeakProgressEventArgs>(mf.synth_SpeakProgress);
                 mf.synth.SpeakProgress += new EventHandler<System.Speech.Synthesis.SpeakProgressEventArgs>(mf.synth_SpeakProgress);
                 // Speak is synchronous, so the drop returns only after reading ends.
                 mf.synth.Speak(strText);

@@ -484,6 +484,12 @@ namespace speechreader
         private void 停止朗读ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             synth.SpeakAsyncCancelAll();
+            // A paused synthesizer stays paused after the cancel, so it is resumed for the next start.
+            if (暂停朗读ToolStripMenuItem.Text == "继续朗读")
+            {
+                synth.Resume();
+                暂停朗读ToolStripMenuItem.Text = "暂停朗读";
+            }
             开始朗读ToolStripMenuItem.Enabled = true;
             停止朗读ToolStripMenuItem.Enabled = false;
             toolStripStatusLabel1.Text = "准备阅读";
@@ -722,6 +728,11 @@ namespace speechreader
             {
                 str += str1;
             }
+            // Each handler is taken off before it is added, so that it runs once however often
+            // speech is started.
+            synth.SpeakProgress -= new EventHandler<SpeakProgressEventArgs>(synth_SpeakProgress);
+            synth.SpeakStarted -= new EventHandler<SpeakStartedEventArgs>(synth_Startprogress);
+            synth.SpeakCompleted -= new EventHandler<SpeakCompletedEventArgs>(synth_Completedprogress);
             synth.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(synth_SpeakProgress);//satrt speacking
             synth.SpeakStarted += new EventHandler<SpeakStartedEventArgs>(synth_Startprogress);
             synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_Completedprogress);

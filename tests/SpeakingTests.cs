@@ -42,6 +42,7 @@ namespace speechreader.Tests
             Assert.False(Field<ToolStripMenuItem>(mf, "下翻页ToolStripMenuItem").Enabled);
             Assert.True(Pixels(mf, Row(mf, 0), mf.speakTextColor) > 0);
 
+            Click(mf, "暂停朗读ToolStripMenuItem");
             Click(mf, "停止朗读ToolStripMenuItem");
             WaitForCompletion(mf);
             Assert.True(positions.Count < 4 * mf.strText.Length);
@@ -50,6 +51,12 @@ namespace speechreader.Tests
             int position = Field<int>(mf, "npage");
             Raise(mf, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 200, mf.Height - 10, 0));
             Assert.True(Field<int>(mf, "npage") > position);
+            // Speech paused before the stop is not paused on the next start.
+            positions.Clear();
+            Click(mf, "开始朗读ToolStripMenuItem");
+            PumpUntil(() => positions.Count > 0);
+            Click(mf, "停止朗读ToolStripMenuItem");
+            WaitForCompletion(mf);
         }
 
         [Fact]
@@ -82,6 +89,7 @@ namespace speechreader.Tests
             System.Threading.Thread.Sleep(300);
             Pump();
             Assert.Empty(positions);
+            Assert.Single(Field<Delegate>(mf.synth, "SpeakCompleted").GetInvocationList());
         }
 
         [Fact]
@@ -98,9 +106,13 @@ namespace speechreader.Tests
             Pump();
             DropForm df = Field<DropForm>(mf, "df");
             DataObject data = new DataObject(DataFormats.Text, "你好");
-            Raise(df, "OnDragEnter", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
-            Raise(df, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            Assert.Equal(new[] { 0, 1 }, positions);
+            for (int i = 0; i < 2; i++)
+            {
+                Raise(df, "OnDragEnter", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
+                Raise(df, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            }
+            Assert.Equal(new[] { 0, 1, 0, 1 }, positions);
+            Assert.Single(Field<Delegate>(mf.synth, "SpeakProgress").GetInvocationList(), d => d.Target == mf);
             Assert.True(Pixels(df, df.ClientRectangle, mf.speakTextColor) > 0);
         }
 
