@@ -239,7 +239,11 @@ namespace speechreader
                     // Replaces the last extension: C:\a\b.wav becomes C:\a\b.mp3.
                     String fnameWithoutDir = sfDialog.FileName.Substring(0, sfDialog.FileName.LastIndexOf("."));
                     fnameWithoutDir += ".mp3";
-                    this.WavToMP3(Application.StartupPath + "\\lame\\lame.exe",sfDialog.FileName,fnameWithoutDir,true);
+                    string sRturn = this.WavToMP3(Application.StartupPath + "\\lame\\lame.exe",sfDialog.FileName,fnameWithoutDir,true);
+                    if (sRturn != "")
+                    {
+                        MessageBox.Show(sRturn);
+                    }
                 }
 
             }

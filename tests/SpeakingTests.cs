@@ -151,6 +151,21 @@ namespace speechreader.Tests
             string lame = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\\lame\\lame.exe";
             Assert.Equal("", input.WavToMP3(lame, wav, mp3, true));
             Assert.True(new FileInfo(mp3).Length > 1000);
+
+            // The test host has no encoder beside it: the failure is shown.
+            Field<TextBox>(input, "textBox1").Text = "你好";
+            WhenShown(f => f.Controls.OfType<Button>().Any(b => b.Text == "Save"), f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = Path.Combine(Profile, "again.wav");
+                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            WhenShown(f => f.Text == "询问", f =>
+            {
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                message = CloseMessageBox();
+            });
+            Click(input, "SaveWaveBtn");
+            Assert.Contains("lame.exe", message());
         }
     }
 }
