@@ -33,11 +33,11 @@ namespace speechreader
             {
                 inRegion = true;
                 X0 = 0;
-                for (X0 = 0; X0 < picw; X0++)
+                for (X0 = 0; X0 <= picw; X0++)
                 {
-                    pixel = Picture.GetPixel(X0, j);   // Get pixel color
-                    // The last column also closes a run still open at the row's end.
-                    if (pixel == TransparentColor || X0 == picw - 1)  // if show transparent color
+                    // One transparent column past the row's end closes a run still open there.
+                    pixel = X0 < picw ? Picture.GetPixel(X0, j) : TransparentColor;   // Get pixel color
+                    if (pixel == TransparentColor)  // if show transparent color
                     {
                         if (inRegion == false)
                         {
@@ -106,7 +106,11 @@ namespace speechreader
         public void DrawFormText(String s1)
         {
             g.Clear(mf.formcolor);
-            g.DrawString(s1, new Font(System.Drawing.FontFamily.GenericSansSerif, 10, System.Drawing.FontStyle.Regular), new SolidBrush(mf.speakTextColor), 0, 0);
+            using (Font f = new Font(System.Drawing.FontFamily.GenericSansSerif, 10, System.Drawing.FontStyle.Regular))
+            using (SolidBrush b = new SolidBrush(mf.speakTextColor))
+            {
+                g.DrawString(s1, f, b, 0, 0);
+            }
 
         }
 
@@ -119,6 +123,10 @@ namespace speechreader
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (g != null))
+            {
+                g.Dispose();
             }
             base.Dispose(disposing);
         }
