@@ -113,10 +113,10 @@ namespace speechreader
                 paintok = 1; 
                 // X 100 in this clip rectangle is the marker Form1_Paint checks before reading the
                 // next page, so it must stay 100 here and in every other page-turn call.
-                PaintEventArgs Graphics = new PaintEventArgs
+                PaintEventArgs paintArgs = new PaintEventArgs
                 (g, new Rectangle(100, 0, this.Width, this.Height));
 
-                this.OnPaint(Graphics);
+                this.OnPaint(paintArgs);
                
             }
         }
@@ -165,9 +165,9 @@ namespace speechreader
                         string strline="";//存储显示的文本                        
                         while (true)
                         {
-                            int fileoftbyte = afile.ReadByte();
+                            int filebyte = afile.ReadByte();
                             //已经读到结尾
-                            if (fileoftbyte == -1)
+                            if (filebyte == -1)
                             {
                                 //显示文本                     
                                 point = new PointF(LeftBj,
@@ -189,15 +189,15 @@ namespace speechreader
                             npage++;
                             //当不是结尾的时候
                             byte[] twobytes = new byte[2];
-                            if (fileoftbyte == 13 ||  fileoftbyte == 10)//13=回车，10=玲性
+                            if (filebyte == 13 ||  filebyte == 10)//13=回车，10=玲性
                             {
-                                if (flag == 1 && fileoftbyte == 10)//跳过回车后的玲性
+                                if (flag == 1 && filebyte == 10)//跳过回车后的玲性
                                 {
                                     flag = 0;
                                     continue;
 
                                 }
-                                flag = (fileoftbyte == 13) ? 1 : 0;
+                                flag = (filebyte == 13) ? 1 : 0;
 
                                 //显示文本                    
                                 point = new PointF(LeftBj,
@@ -212,16 +212,16 @@ namespace speechreader
                             }
                             flag = 0;
                             //判断是否得取双字节
-                            if (fileoftbyte < 127)
+                            if (filebyte < 127)
                             {
                                 char[] cc = new char[1];
-                                cc[0] = (char)fileoftbyte;
+                                cc[0] = (char)filebyte;
                                 string strtemp = new string(cc);
                                 strline = strline + strtemp;
                             }
                             else
                             {
-                                twobytes[0] = Convert.ToByte(fileoftbyte);
+                                twobytes[0] = Convert.ToByte(filebyte);
                                 // A lead byte that ends the file is decoded alone.
                                 int secondbyte = afile.ReadByte();
                                 if (secondbyte != -1)
@@ -314,7 +314,7 @@ namespace speechreader
             {
                 return;
             }
-            PaintEventArgs Graphics1;
+            PaintEventArgs paintArgs;
             //对半分的方式按下
             if (e.Y < this.Height / 2)//上翻一页
             {
@@ -345,9 +345,9 @@ namespace speechreader
                     pagecount--;
                 }
                 paintok = 1;
-                Graphics1 = new PaintEventArgs
+                paintArgs = new PaintEventArgs
                 (g, new Rectangle(100, 0, this.Width, this.Height));
-                this.OnPaint(Graphics1);
+                this.OnPaint(paintArgs);
             }
             else//下翻一页
             {
@@ -368,10 +368,10 @@ namespace speechreader
                 // config.xml on close.
                 HistoryByte = (int)al[pagecount];
                 paintok = 1;
-                Graphics1 = new PaintEventArgs
+                paintArgs = new PaintEventArgs
                 (g, new Rectangle(100, 0, this.Width, this.Height));
 
-                this.OnPaint(Graphics1);
+                this.OnPaint(paintArgs);
             }
         }
         //更改颜色函数，当进度条朗读时
@@ -460,8 +460,8 @@ namespace speechreader
                  pagecount = -1;
                 paintok = 1;//ondraw时是重画
                 //处理自定义绘制
-                PaintEventArgs Graphics1 = new PaintEventArgs(g, new Rectangle(100, 0, this.Width, this.Height));
-                this.OnPaint(Graphics1);
+                PaintEventArgs paintArgs = new PaintEventArgs(g, new Rectangle(100, 0, this.Width, this.Height));
+                this.OnPaint(paintArgs);
             }
         }
 
@@ -515,15 +515,15 @@ namespace speechreader
             al.Add(npage);
             HistoryByte = (int)al[pagecount];
             paintok = 1;
-            PaintEventArgs Graphics1 = new PaintEventArgs
+            PaintEventArgs paintArgs = new PaintEventArgs
             (g, new Rectangle(100, 0, this.Width, this.Height));
 
-            this.OnPaint(Graphics1);
+            this.OnPaint(paintArgs);
         }
 
         private void 上翻页ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PaintEventArgs Graphics1;
+            PaintEventArgs paintArgs;
             //上翻一页
            
                 //将文件指针移动到当前页前一页的首地址处
@@ -550,9 +550,9 @@ namespace speechreader
                     HistoryByte = (int)al[pagecount];
                 }
                 paintok = 1;
-                Graphics1 = new PaintEventArgs
+                paintArgs = new PaintEventArgs
                 (g, new Rectangle(100, 0, this.Width, this.Height));
-                this.OnPaint(Graphics1);
+                this.OnPaint(paintArgs);
         }
 
         private void opentoolStripButton_Click(object sender, EventArgs e)
@@ -580,10 +580,10 @@ namespace speechreader
                 al.Clear();
                 pagecount = -1;
                 paintok = 1;
-                PaintEventArgs Graphics1 = new PaintEventArgs
+                PaintEventArgs paintArgs = new PaintEventArgs
                 (g, new Rectangle(100, 0, this.Width, this.Height));
 
-                this.OnPaint(Graphics1);
+                this.OnPaint(paintArgs);
             }
         }
 
@@ -653,10 +653,10 @@ namespace speechreader
             npage = HistoryByte;
             pagecount = -1;
             paintok = 1;
-            PaintEventArgs Graphics1 = new PaintEventArgs
+            PaintEventArgs paintArgs = new PaintEventArgs
             (g, new Rectangle(100, 0, this.Width, this.Height));
 
-            this.OnPaint(Graphics1);
+            this.OnPaint(paintArgs);
         }
 
         private void 书签ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -687,10 +687,10 @@ namespace speechreader
             npage = seek;
             pagecount = -1;
             paintok = 1;
-            PaintEventArgs Graphics1 = new PaintEventArgs
+            PaintEventArgs paintArgs = new PaintEventArgs
             (g, new Rectangle(100, 0, this.Width, this.Height));
 
-            this.OnPaint(Graphics1);
+            this.OnPaint(paintArgs);
             
         }
         
