@@ -153,13 +153,12 @@ namespace speechreader
                     // and a glyph height of 16, (900-25-25-17)/16 = 52, and minus 2 gives 50.
                     int rows = (this.Height -
                         menuStrip1.Height - toolStrip1.Height - toolStripStatusLabel1.Height) / ((int)bSize.Height) - 2;
-                    strText = new string[rows];
                     strText = new string[rows];//数组用于朗读用       
                    
                     // CR and LF both end a row. A CR that ends a row sets flag, and only an LF
                     // straight after it is skipped. So "ab\r\ncd" and "ab\ncd" give rows "ab" and
                     // "cd", and "\n\n" gives an empty row. flag is kept across the rows of one page.
-                    int flag = 0;//用于跳过\玲性，                    
+                    int flag = 0;//用于跳过回车后的换行，                    
                     for (int i = 0; i < rows; i++)
                     {
                         string strline="";//存储显示的文本                        
@@ -189,9 +188,9 @@ namespace speechreader
                             npage++;
                             //当不是结尾的时候
                             byte[] twobytes = new byte[2];
-                            if (filebyte == 13 ||  filebyte == 10)//13=回车，10=玲性
+                            if (filebyte == 13 ||  filebyte == 10)//13=回车，10=换行
                             {
-                                if (flag == 1 && filebyte == 10)//跳过回车后的玲性
+                                if (flag == 1 && filebyte == 10)//跳过回车后的换行
                                 {
                                     flag = 0;
                                     continue;
@@ -214,10 +213,7 @@ namespace speechreader
                             //判断是否得取双字节
                             if (filebyte < 127)
                             {
-                                char[] cc = new char[1];
-                                cc[0] = (char)filebyte;
-                                string strtemp = new string(cc);
-                                strline = strline + strtemp;
+                                strline = strline + (char)filebyte;
                             }
                             else
                             {
@@ -229,8 +225,7 @@ namespace speechreader
                                     twobytes[1] = Convert.ToByte(secondbyte);
                                     npage++;
                                 }
-                                string chartemp = Encoding.Default.GetString(twobytes, 0, secondbyte == -1 ? 1 : twobytes.Length);
-                                strline = strline + chartemp;
+                                strline = strline + Encoding.Default.GetString(twobytes, 0, secondbyte == -1 ? 1 : twobytes.Length);
                             }
                             //在写入之前先测试定
                             point = new PointF(LeftBj,
@@ -280,12 +275,6 @@ namespace speechreader
                 PointF point = new PointF(LeftBj,
                     menuStrip1.Height + font.Height + toolStrip1.Height);
                 StringFormat strFormat = new StringFormat();
-                //获取文本的尺寸（为了计算行数）
-                SizeF bSize = g.MeasureString("我", font,
-                    point, strFormat);
-                //每页中的行数
-                int rows = (this.Height
-                    - menuStrip1.Height - toolStrip1.Height - toolStripStatusLabel1.Height) / ((int)bSize.Height);
                 // Redraws the stored rows without touching the file, using the row count of the
                 // last page read.
                 for (int i = 0; i < strText.Length; i++)
@@ -390,7 +379,6 @@ namespace speechreader
                     // already coloured stay coloured until the page is redrawn.
                     if ((index_count) > e.CharacterPosition)
                     {
-                        SizeF bSize = g.MeasureString("我", font);
                         StringFormat strFormat = new StringFormat();
                        
                         PointF point = new PointF(LeftBj,
@@ -600,12 +588,10 @@ namespace speechreader
 
         private void 使用帮助ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string strTemp;
-            strTemp = "help.chm";
             System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
             // help.chm is looked for next to the executable, and Process.Start opens it through
             // its shell association.
-            psi.FileName = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, strTemp);
+            psi.FileName = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "help.chm");
             System.Diagnostics.Process.Start(psi);
         }
 
@@ -733,7 +719,7 @@ namespace speechreader
             synth.SpeakProgress -= new EventHandler<SpeakProgressEventArgs>(synth_SpeakProgress);
             synth.SpeakStarted -= new EventHandler<SpeakStartedEventArgs>(synth_Startprogress);
             synth.SpeakCompleted -= new EventHandler<SpeakCompletedEventArgs>(synth_Completedprogress);
-            synth.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(synth_SpeakProgress);//satrt speacking
+            synth.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(synth_SpeakProgress);
             synth.SpeakStarted += new EventHandler<SpeakStartedEventArgs>(synth_Startprogress);
             synth.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synth_Completedprogress);
             synth.SpeakAsync(str);
