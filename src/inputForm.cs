@@ -140,9 +140,9 @@ namespace speechreader
            
             // false overwrites the file, and Encoding.Default is the system ANSI code page, so the
             // reader must use the same encoding.
-            System.IO.StreamWriter sr=new System.IO.StreamWriter(path+"\\read.txt",false,Encoding.Default);
-            sr.Write(textBox1.Text);
-            sr.Close();
+            StreamWriter sw=new StreamWriter(path+"\\read.txt",false,Encoding.Default);
+            sw.Write(textBox1.Text);
+            sw.Close();
             // OK tells the caller the file was just rewritten.
             this.DialogResult = DialogResult.OK;
             this.Close();
@@ -158,44 +158,39 @@ namespace speechreader
         /// </summary>
         public string WavToMP3(string sLameFile , string sFileName_wav , string sFileName_mp3 , bool bWait )
 	    {
-		    string			sRturn;
-		    FileInfo		fileInfo_wav;
+		    string			sReturn;
 		    FileInfo		fileInfo_mp3;
-            string temp_path;
-
-		    fileInfo_wav = new FileInfo( sFileName_wav );
-            temp_path = fileInfo_wav.DirectoryName;
 
 		    fileInfo_mp3 = new FileInfo( sFileName_mp3 );
 		    string dir_mp3 = fileInfo_mp3.DirectoryName;
 
 		    // Check if input file exist
-		    if ( ! File.Exists( sFileName_wav ) == true )
+		    if ( ! File.Exists( sFileName_wav ) )
 		    {
 			    return( "WAV file not found:\r\n" + sFileName_wav );
 		    }
 
 		    // Check if directory for output file exist
-		    if ( ! Directory.Exists( dir_mp3 ) == true )
+		    if ( ! Directory.Exists( dir_mp3 ) )
 		    {
 			    return( "Directory for MP3 file not found:\r\n" + dir_mp3 );
 		    }
 
 		    try
 		    {
-                ProcessStartInfo lamestrip = new ProcessStartInfo();
-                lamestrip.UseShellExecute = false;
-                lamestrip.CreateNoWindow = true;
-                lamestrip.WindowStyle = ProcessWindowStyle.Hidden;
+                ProcessStartInfo lameStartInfo = new ProcessStartInfo();
+                lameStartInfo.UseShellExecute = false;
+                lameStartInfo.CreateNoWindow = true;
+                lameStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 			    // FileName is passed bare, since the framework quotes it itself; quotes keep the
 			    // paths in the arguments with spaces as single arguments.
-			    lamestrip.FileName = sLameFile;
-                lamestrip.Arguments = "-h " + "\""+sFileName_wav+"\""+" "+"\""+sFileName_mp3+"\"";
+			    lameStartInfo.FileName = sLameFile;
+                lameStartInfo.Arguments = "-h " + "\""+sFileName_wav+"\""+" "+"\""+sFileName_mp3+"\"";
     
-			    Process _Process = Process.Start( lamestrip);
+			    Process _Process = Process.Start( lameStartInfo);
 			    // Without bWait this returns as soon as the encoder starts; Close only releases
 			    // the handle.
-			    if ( bWait == true )
+			    if ( bWait )
 			    {
 				    _Process.WaitForExit();
 			    }
@@ -203,13 +198,13 @@ namespace speechreader
 			    _Process.Close();
 			    _Process.Dispose();
 
-			    sRturn = "";
+			    sReturn = "";
 		    }
 		    catch ( Exception ex )
 		    {
-			    sRturn = ex.Message;
+			    sReturn = ex.Message;
 		    }
-		    return( sRturn );
+		    return( sReturn );
 	    }
 
         private void SaveWaveBtn_Click(object sender, EventArgs e)
@@ -237,12 +232,12 @@ namespace speechreader
                 if (MessageBox.Show("wav文件保存完成，是否转换为同名的mp3文件?", "询问", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // Replaces the last extension: C:\a\b.wav becomes C:\a\b.mp3.
-                    String fnameWithoutDir = sfDialog.FileName.Substring(0, sfDialog.FileName.LastIndexOf("."));
-                    fnameWithoutDir += ".mp3";
-                    string sRturn = this.WavToMP3(Application.StartupPath + "\\lame\\lame.exe",sfDialog.FileName,fnameWithoutDir,true);
-                    if (sRturn != "")
+                    String mp3FileName = sfDialog.FileName.Substring(0, sfDialog.FileName.LastIndexOf("."));
+                    mp3FileName += ".mp3";
+                    string sReturn = this.WavToMP3(Application.StartupPath + "\\lame\\lame.exe",sfDialog.FileName,mp3FileName,true);
+                    if (sReturn != "")
                     {
-                        MessageBox.Show(sRturn);
+                        MessageBox.Show(sReturn);
                     }
                 }
 
