@@ -96,9 +96,9 @@ namespace speechreader
         private void DropForm_Load(object sender, EventArgs e)
         {
             int xPos;
-            int senwidth= SystemInformation.PrimaryMonitorSize.Width;
+            int screenwidth= SystemInformation.PrimaryMonitorSize.Width;
             // Puts the window's right edge on the primary monitor's right edge, at the top.
-            xPos = senwidth - this.Width;
+            xPos = screenwidth - this.Width;
             this.Location = new Point(xPos, 0);
             // DrawFormText draws through g, so it works only after Load.
             g = this.CreateGraphics();
